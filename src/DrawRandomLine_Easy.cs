@@ -76,12 +76,21 @@ public class DrawRandomLine_Easy : MonoBehaviour
             // keeps the easy level beatable.
             if (randomCheckForBox == 0)
             {
-                // The result only feeds the log. The random line below is drawn in the same frame
-                // whether or not a box was closed here.
+                // The random line below is drawn in the same frame whether or not a box was closed
+                // here. A closed box shrank the list, so the random line is drawn anew for it.
                 if (checkForBox())
                 {
 
                     Debug.Log("checkForBox success..");
+
+                    if (TouchControls_1P.randomHorizVert == 0)
+                    {
+                        TouchControls_1P.randomLine = UnityEngine.Random.Range(0, DrawDots_1P.horizQuadsList.Count);
+                    }
+                    else
+                    {
+                        TouchControls_1P.randomLine = UnityEngine.Random.Range(0, DrawDots_1P.vertQuadsList.Count);
+                    }
 
                 }
             }

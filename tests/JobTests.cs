@@ -109,6 +109,23 @@ public class JobTests : Game
     }
 
     [Fact]
+    public void AWholeGameAgainstTheEasyComputerEndsWithoutAnError()
+    {
+        Open("{\"playerDifficulty\":0}");
+        Run("click Play");
+        Random.InitState(5);   // the same game every run
+        for (int move = 0; move < 58 && !UIManagerGameScene.gameOver; move++)
+        {
+            Vector3 gap = (DrawDots_1P.horizQuadsList.Count > 0 ? DrawDots_1P.horizQuadsList : DrawDots_1P.vertQuadsList)[0].transform.position;
+            Run(FormattableString($"tap {gap.x} {gap.y}"));
+        }
+        Assert.True(UIManagerGameScene.gameOver);
+        Assert.Equal(24, UIManagerGameScene.redBoxCounter + UIManagerGameScene.blueBoxCounter);
+        Assert.Equal(new[] { "Replay", "Menu", "Exit" }, Buttons);
+        Assert.Equal("", errors.ToString());
+    }
+
+    [Fact]
     public void AWonGameRaisesTheStreaksAndShowsTheEndButtons()
     {
         Open();

@@ -125,4 +125,22 @@ public class RuleTests : Game
         Assert.Equal(1, UIManagerGameScene.blueBoxCounter);
         Assert.Equal("blue", DrawDots_1P.player);
     }
+
+    [Fact]
+    public void TheEasyComputerDrawsItsLineAfterClosingABoxOnTheLastGapOfAList()
+    {
+        Open("{\"playerDifficulty\":0}");
+        Run("click Play");
+        // The box at (2.0, -3.3) lacks its bottom, the last horizontal gap, which is the pending line.
+        Draw(2.0f, -2.7f); Draw(1.4f, -3.3f); Draw(2.6f, -3.3f);
+        TouchControls_1P.randomHorizVert = 0;
+        TouchControls_1P.randomLine = DrawDots_1P.horizQuadsList.Count - 1;
+        DrawDots_1P.player = "blue";
+        Random.InitState(1);   // the first draw scans for three-sided boxes
+        Engine.Frame();
+        Assert.Equal("", errors.ToString());
+        Assert.True(BoxAt("blueBox(Clone)", 2.0f, -3.3f));
+        Assert.Equal(3 + 2, Named("blackLine(Clone)").Count);
+        Assert.Equal("red", DrawDots_1P.player);
+    }
 }
