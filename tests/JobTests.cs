@@ -37,6 +37,8 @@ public class JobTests : Game
         Assert.Equal("0", Saved("playerDifficulty"));
         Run("click Back");
         Assert.Equal("startMenuScene", Scene);
+        Run("click Play");
+        Assert.Equal("Bob\n0", Text("redNameScore"));
     }
 
     [Fact]
