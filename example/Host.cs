@@ -31,13 +31,9 @@ public static class Host
         System.Console.WriteLine("commands: tap X Y, escape, click NAME, type TEXT, choose N");
         shownScene = null;
         Engine.Start("startMenuScene");
-        Engine.Frame();
-        Engine.Frame();
-        Show(new HashSet<GameObject>());
+        Settle(new HashSet<GameObject>());
     }
 
-    // Every command runs two frames after its input: a scene that was loaded starts, and so does
-    // what its Start made (the board's gaps), so that the next tap finds them.
     public static void Command(string line)
     {
         HashSet<GameObject> before = new HashSet<GameObject>(Engine.Objects);
@@ -53,8 +49,7 @@ public static class Host
                     Input.AddTouch(new Touch { phase = TouchPhase.Began, position = new Vector2(x, y) });
                     Engine.Frame();
                     // The computer's whole turn, bounded.
-                    for (int frame = 0; frame < 10000 && DrawDots_1P.player == "blue" && !UIManagerGameScene.gameOver
-                         && SceneManager.GetActiveScene().name == "gameScene"; frame++)
+                    for (int frame = 0; frame < 10000 && DrawDots_1P.player == "blue" && !UIManagerGameScene.gameOver; frame++)
                     {
                         Engine.Frame();
                     }
@@ -91,6 +86,13 @@ public static class Host
                 System.Console.WriteLine("unknown command: " + words[0]);
                 break;
         }
+        Settle(before);
+    }
+
+    // Two frames after the input: a scene that was loaded starts, and so does what its Start made
+    // (the board's gaps), so that the next tap finds them; then the screen is shown.
+    static void Settle(HashSet<GameObject> before)
+    {
         for (int frame = 0; frame < 2 && Application.isPlaying; frame++)
         {
             Engine.Frame();
