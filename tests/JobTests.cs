@@ -177,9 +177,17 @@ public class JobTests : Game
         Assert.Empty(Named("blackLine(Clone)"));
         Assert.Empty(Buttons);
         Assert.Equal(1f, Time.timeScale);
+        // A box of the player's, then pause and Menu: Play starts at 0:0 again, and taps work.
+        Draw(-1.6f, 2.1f); Draw(-2.2f, 2.7f); Draw(-1.0f, 2.7f);
+        Run("tap -1.6 3.3");
+        Assert.Equal(1, UIManagerGameScene.redBoxCounter);
         Run("escape", "click Menu");
         Assert.Equal("startMenuScene", Scene);
-        Run("click Play", "escape", "click Exit");
+        Run("click Play");
+        Assert.Equal("You\n0", Text("redNameScore"));
+        Run("tap -1.6 3.3");
+        Assert.True(LineAt(-1.6f, 3.3f));
+        Run("escape", "click Exit");
         Assert.False(Application.isPlaying);
     }
 
