@@ -14,8 +14,7 @@ public class DrawDots_1P : MonoBehaviour
     private float initialY = 3.3f;
 
     /// <summary>
-    /// Static so other scripts read the grid size and spacing without a reference; the quad loops
-    /// below hard-code 7x4 and 6x5, which only match rows = 7 and columns = 5.
+    /// Static so other scripts read the grid size and spacing without a reference.
     /// </summary>
     public static int rows = 7;
     public static int columns = 5;
@@ -98,9 +97,9 @@ public class DrawDots_1P : MonoBehaviour
         currentXQuad = initialXQuadHorizontal;
         currentYQuad = initialYQuadHorizontal;
         // 7 dot rows with 4 gaps each: 28 horizontal slots.
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < rows; i++)
         {
-            for (int j = 0; j < 4; j++)
+            for (int j = 0; j < columns - 1; j++)
             {
                 horizQuadsCount++;
                 Vector3 spawnPos = new Vector3(currentXQuad, currentYQuad, transform.position.z);
@@ -116,9 +115,9 @@ public class DrawDots_1P : MonoBehaviour
         currentXQuad = initialXQuadVertical;
         currentYQuad = initialYQuadVertical;
         // 6 gaps between 7 dot rows, with 5 dots per row: 30 vertical slots.
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < rows - 1; i++)
         {
-            for (int j = 0; j < 5; j++)
+            for (int j = 0; j < columns; j++)
             {
                 vertQuadsCount++;
                 Vector3 spawnPos = new Vector3(currentXQuad, currentYQuad, transform.position.z);
