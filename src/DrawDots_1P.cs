@@ -103,8 +103,7 @@ public class DrawDots_1P : MonoBehaviour
             {
                 horizQuadsCount++;
                 Vector3 spawnPos = new Vector3(currentXQuad, currentYQuad, transform.position.z);
-                GameObject temp = (GameObject)Instantiate(invisibleQuads, spawnPos, transform.rotation);
-                horizQuadsList.Add(temp);
+                horizQuadsList.Add((GameObject)Instantiate(invisibleQuads, spawnPos, transform.rotation));
                 currentXQuad = currentXQuad + gap;
             }
             currentXQuad = initialXQuadHorizontal;
@@ -123,8 +122,7 @@ public class DrawDots_1P : MonoBehaviour
                 Vector3 spawnPos = new Vector3(currentXQuad, currentYQuad, transform.position.z);
                 // The same quad prefab is turned 90 degrees about z so that it lies along the
                 // column.
-                GameObject temp = (GameObject)Instantiate(invisibleQuads, spawnPos, Quaternion.Euler(0f, 0f, 90f));
-                vertQuadsList.Add(temp);
+                vertQuadsList.Add((GameObject)Instantiate(invisibleQuads, spawnPos, Quaternion.Euler(0f, 0f, 90f)));
                 currentXQuad = currentXQuad + gap;
             }
             currentXQuad = initialXQuadVertical;
