@@ -263,8 +263,8 @@ public class TouchControls_1P : MonoBehaviour
                         // with the player.
                         bool change = true;     // i want to select again, true means change the condition..
 
-                        // The flags are never reset, so a flag set by an earlier move still counts
-                        // here.
+                        // The flags are never reset; each gap takes one tap only, as the tap
+                        // destroys it.
                         if(lineAtUp && lineAtUpLeft && lineAtUpRight)
                         {
                             // The box is placed half a gap from the line, at the centre of the
