@@ -212,7 +212,7 @@ public class DrawRandomLine : MonoBehaviour
             
 
             // Stays true only if the new line closed no box; in that case the turn passes to red.
-            bool insertPlayerColorBox = true;
+            bool passTurn = true;
             // One line can close two boxes at once, so each side is checked on its own and can
             // score separately.
             if (topTLineFound) {
@@ -226,7 +226,7 @@ public class DrawRandomLine : MonoBehaviour
                                         transform.rotation);
                         UIManagerGameScene.blueBoxCounter++;
 
-                        insertPlayerColorBox = false;
+                        passTurn = false;
 
                     }
                 }
@@ -241,7 +241,7 @@ public class DrawRandomLine : MonoBehaviour
                                         transform.rotation);
                         UIManagerGameScene.blueBoxCounter++;
 
-                        insertPlayerColorBox = false;
+                        passTurn = false;
 
                     }
                 }
@@ -256,7 +256,7 @@ public class DrawRandomLine : MonoBehaviour
                                         transform.rotation);
                         UIManagerGameScene.blueBoxCounter++;
 
-                        insertPlayerColorBox = false;
+                        passTurn = false;
 
                     }
                 }
@@ -271,13 +271,13 @@ public class DrawRandomLine : MonoBehaviour
                                         transform.rotation);
                         UIManagerGameScene.blueBoxCounter++;
 
-                        insertPlayerColorBox = false;
+                        passTurn = false;
 
                     }
                 }
             }
 
-            if (insertPlayerColorBox) {
+            if (passTurn) {
                 DrawDots_1P.player = "red";
                 Debug.Log("player changed to: " + DrawDots_1P.player);
             }
