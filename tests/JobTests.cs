@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -119,7 +118,7 @@ public class JobTests : Game
         for (int move = 0; move < 58 && !UIManagerGameScene.gameOver; move++)
         {
             Vector3 gap = (DrawDots_1P.horizQuadsList.Count > 0 ? DrawDots_1P.horizQuadsList : DrawDots_1P.vertQuadsList)[0].transform.position;
-            Run(FormattableString($"tap {gap.x} {gap.y}"));
+            Run(System.FormattableString.Invariant($"tap {gap.x} {gap.y}"));
         }
         Assert.True(UIManagerGameScene.gameOver);
         Assert.Equal(24, UIManagerGameScene.redBoxCounter + UIManagerGameScene.blueBoxCounter);
@@ -190,6 +189,4 @@ public class JobTests : Game
         Run("escape", "click Exit");
         Assert.False(Application.isPlaying);
     }
-
-    static string FormattableString(System.FormattableString text) => System.FormattableString.Invariant(text);
 }
